@@ -1,0 +1,13 @@
+using System;
+
+internal sealed class LicenseState
+{
+    private static LicenseState2 status;
+    private static System.DateTime firstRunDate;
+    private static System.DateTime expirationDate;
+    private static System.TimeSpan trialPeriod;
+
+    private LicenseState()
+    {
+    }
+}
