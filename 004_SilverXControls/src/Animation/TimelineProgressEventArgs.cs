@@ -7,3 +7,13 @@ namespace SilverXControls.Animation
     /// </summary>
     public delegate void TimelineProgressEventHandler(object sender, TimelineProgressEventArgs e);
 }
+
+namespace SilverXControls.Animation
+{
+    /// <summary>
+    /// Arguments of TimelineProgressEventHandler; the progress itself is read from the timeline.
+    /// </summary>
+    public class TimelineProgressEventArgs : System.EventArgs
+    {
+    }
+}

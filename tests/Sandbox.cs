@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+
+/// <summary>
+/// Points the per-user folders (settings, trial files, documents) of the whole test run at one
+/// temporary folder, so no test touches the real user's files.
+/// </summary>
+static class Sandbox
+{
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
+
+    static Sandbox()
+    {
+        Directory.CreateDirectory(Root);
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
+        Environment.SetEnvironmentVariable("HOME", Root);
+    }
+
+    /// <summary>Writes the trial start time that TrialPeriod.Init reads for the product code.</summary>
+    public static void SetTrialStart(string productCode, DateTime? start)
+    {
+        string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DorteTro");
+        Directory.CreateDirectory(folder);
+        string file = Path.Combine(folder, productCode + ".trial");
+        if (start == null)
+            File.Delete(file);
+        else
+            File.WriteAllText(file, start.Value.ToBinary().ToString());
+    }
+}
+
+/// <summary>
+/// Runs Windows Forms code on one long-lived UI thread, which owns the shared rendering timer,
+/// and pumps its message loop.
+/// </summary>
+static class Ui
+{
+    static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+    static Ui()
+    {
+        var thread = new System.Threading.Thread(() => { foreach (Action action in work.GetConsumingEnumerable()) action(); });
+        thread.SetApartmentState(System.Threading.ApartmentState.STA);
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
+    public static void Run(Action action)
+    {
+        Exception error = null;
+        var done = new System.Threading.ManualResetEventSlim();
+        work.Add(() => { try { action(); } catch (Exception e) { error = e; } done.Set(); });
+        done.Wait();
+        if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
+    /// <summary>Pumps messages until the condition holds or the time runs out; returns the condition.</summary>
+    public static bool PumpUntil(Func<bool> condition, int timeoutMs = 5000)
+    {
+        var clock = System.Diagnostics.Stopwatch.StartNew();
+        while (!condition() && clock.ElapsedMilliseconds < timeoutMs)
+        {
+            System.Windows.Forms.Application.DoEvents();
+            System.Threading.Thread.Sleep(5);
+        }
+        return condition();
+    }
+}
