@@ -49,7 +49,7 @@ internal sealed class AboutDialog : Form
         }
         else
         {
-            if (LicenseState.GetStatus() == LicenseState2.Expired)
+            if (LicenseProvider.TrialPeriod.State == LicenseProvider.TrialPeriodState.Expired)
             {
                 labelTrialDate.Text = ResourceStrings.GetExpiredHeading() + ResourceStrings.GetExpiredDetail();
             }
@@ -57,7 +57,7 @@ internal sealed class AboutDialog : Form
             {
                 // Any status other than Expired shows the expiration date through the format
                 // string.
-                labelTrialDate.Text = ResourceStrings.GetTrialHeading() + string.Format(ResourceStrings.GetTrialDetailFormat(), LicenseState.GetExpirationDate()); 
+                labelTrialDate.Text = ResourceStrings.GetTrialHeading() + string.Format(ResourceStrings.GetTrialDetailFormat(), LicenseProvider.TrialPeriod.EndTime); 
             }
             labelRegName.Visible = false;
             labelProductKey.Visible = false;
@@ -66,12 +66,12 @@ internal sealed class AboutDialog : Form
         }
     }
 
-    private void OnRegisterButtonClick(object sender, EventArgs e)
+    private void OnBuyButtonClick(object sender, EventArgs e)
     {
         RegistrationHelper.OpenWebsite();
     }
 
-    private void OnBuyButtonClick(object sender, EventArgs e)
+    private void OnRegisterButtonClick(object sender, EventArgs e)
     {
         RegistrationForm dlg = new RegistrationForm();
         dlg.ShowDialog();

@@ -7,6 +7,7 @@ internal sealed partial class ControlAnimator
 {
     private SilverXControls.Control control;
     private bool active;
+    private bool fadingIn;
     private Timeline timeline;
     private EventHandler completedHandler;
     private readonly double easingExponent = 3;
@@ -25,5 +26,60 @@ internal sealed partial class ControlAnimator
         timeline.TimelineProgress += new EventHandler(OnTimelineProgress);
         timeline.EasingFunction = easing;
         timeline.Duration = durationMs;
+    }
+
+    public bool IsAnimating
+    {
+        get { return active; }
+    }
+
+    public bool IsHidden
+    {
+        get { return !control.Visible; }
+    }
+
+    public void AddCompletedHandler(EventHandler handler)
+    {
+        completedHandler += handler;
+    }
+
+    /// <summary>
+    /// Shows the control fully transparent, then fades it in.
+    /// </summary>
+    public void FadeIn()
+    {
+        fadingIn = true;
+        control.Transparency = 0;
+        control.Visible = true;
+        active = true;
+        timeline.Start();
+    }
+
+    /// <summary>
+    /// Fades the control out, then hides it.
+    /// </summary>
+    public void FadeOut()
+    {
+        fadingIn = false;
+        active = true;
+        timeline.Start();
+    }
+
+    private void OnTimelineProgress(object sender, EventArgs e)
+    {
+        control.Transparency = (float)(fadingIn ? timeline.Progress : 1 - timeline.Progress);
+        // The exponential ease reaches 1 only at the end of the timeline.
+        if (timeline.Progress >= 1)
+        {
+            active = false;
+            if (!fadingIn)
+            {
+                control.Visible = false;
+            }
+            if (completedHandler != null)
+            {
+                completedHandler(this, EventArgs.Empty);
+            }
+        }
     }
 }

@@ -305,7 +305,7 @@ internal sealed class ConversionSettingsForm : Form
         // m_lblUserControlClassName
         // 
         this.m_lblUserControlClassName.AutoSize = true;
-        this.m_lblUserControlClassName.Location = new System.Drawing.Point( 39, 79 );
+        this.m_lblUserControlClassName.Location = new System.Drawing.Point( 39, 128 );
         this.m_lblUserControlClassName.Name = "m_lblUserControlClassName";
         this.m_lblUserControlClassName.Size = new System.Drawing.Size( 96, 13 );
         this.m_lblUserControlClassName.TabIndex = 0;
@@ -321,7 +321,7 @@ internal sealed class ConversionSettingsForm : Form
         // m_lblNamespaceName
         // 
         this.m_lblNamespaceName.AutoSize = true;
-        this.m_lblNamespaceName.Location = new System.Drawing.Point( 12, 128 );
+        this.m_lblNamespaceName.Location = new System.Drawing.Point( 12, 79 );
         this.m_lblNamespaceName.Name = "m_lblNamespaceName";
         this.m_lblNamespaceName.Size = new System.Drawing.Size( 123, 13 );
         this.m_lblNamespaceName.TabIndex = 0;

@@ -24,4 +24,32 @@ internal sealed partial class FormDragHandler
             ctl.MouseMove += new MouseEventHandler(OnMouseMove);
         }
     }
+
+    private void OnMouseDown(object sender, MouseEventArgs e)
+    {
+        if (e.Button != MouseButtons.Left)
+        {
+            return;
+        }
+        Point screen = ((Control)sender).PointToScreen(e.Location);
+        dragOffset = new Point(screen.X - form.Left, screen.Y - form.Top);
+        isDragging = true;
+    }
+
+    private void OnMouseUp(object sender, MouseEventArgs e)
+    {
+        isDragging = false;
+    }
+
+    /// <summary>
+    /// While dragging, the form follows the mouse, keeping the spot where it was pressed under it.
+    /// </summary>
+    private void OnMouseMove(object sender, MouseEventArgs e)
+    {
+        if (isDragging)
+        {
+            Point screen = ((Control)sender).PointToScreen(e.Location);
+            form.Location = new Point(screen.X - dragOffset.X, screen.Y - dragOffset.Y);
+        }
+    }
 }

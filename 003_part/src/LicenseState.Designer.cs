@@ -2,7 +2,7 @@ using System;
 
 internal sealed class LicenseState
 {
-    private static LicenseState2 status;
+    private static LicenseProvider.TrialPeriodState status;
     private static System.DateTime firstRunDate;
     private static System.DateTime expirationDate;
     private static System.TimeSpan trialPeriod;

@@ -6,15 +6,15 @@ internal sealed class LicenseStatusForm : Form
     public LicenseStatusForm() {
         InitializeComponent();
         // The expired state sets its own text, relabels Continue and returns before the trial text
-        // is applied. Otherwise LicenseState.im() fills {0} in the trial detail format.
-        if ( LicenseState.af() == LicenseState2.Expired ) {
+        // is applied. Otherwise TrialPeriod.DaysLeft fills {0} in the trial detail format.
+        if ( LicenseProvider.TrialPeriod.State == LicenseProvider.TrialPeriodState.Expired ) {
             m_lblHeading.Text = ResourceStrings.GetExpiredHeading();
             m_lblDetail.Text = ResourceStrings.GetExpiredDetail();
             m_btnContinue.Text = StringTable.ii( 1872874429 );
             return;
         }
         m_lblHeading.Text = ResourceStrings.GetTrialHeading();
-        m_lblDetail.Text = String.Format( ResourceStrings.GetTrialDetailFormat(), LicenseState.im() );
+        m_lblDetail.Text = String.Format( ResourceStrings.GetTrialDetailFormat(), LicenseProvider.TrialPeriod.DaysLeft );
     }
 
     private void m_btnPurchase_Click( Object sender, EventArgs e ) {

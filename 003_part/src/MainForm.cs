@@ -302,7 +302,8 @@ internal sealed class MainForm : Form
         Process.Start(_OutputDir) ;
     }
     /// <summary>
-    /// The result panel finished showing after a conversion, so the find button comes back.
+    /// The result panel finished showing after a conversion, so the find button comes back and the
+    /// details popup fades in.
     /// Otherwise it just hid for a new file, and the progress panel takes over.
     /// </summary>
     private void ResultAnimator_Completed(object sender, EventArgs e)
@@ -310,6 +311,11 @@ internal sealed class MainForm : Form
         if (!_ResultAnimator.IsHidden && _IsConversionCompleted)
         {
             _FindButton.Enabled = true;
+            _ConversionResultPopupPreview.Transparency = 0;
+            _ConversionResultPopupLink.Transparency = 0;
+            _ConversionResultPopupPreview.Visible = true;
+            _ConversionResultPopupLink.Visible = true;
+            _PopupPreviewButtonsFadeInTimeline.Start();
             return;
         }
         this._ProgressAnimator.FadeIn();
@@ -337,6 +343,7 @@ internal sealed class MainForm : Form
     private void PopupPreviewButtonsFadeInTimeline_TimelineProgress(object sender, EventArgs e)
     {
         this._ConversionResultPopupPreview.Transparency = (float)_PopupPreviewButtonsFadeInTimeline.Progress;
+        this._ConversionResultPopupLink.Transparency = (float)_PopupPreviewButtonsFadeInTimeline.Progress;
     }
     private void SettingsLink_Click(object sender, EventArgs e)
     {

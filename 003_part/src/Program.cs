@@ -16,9 +16,9 @@ static class Program
         // name and key.
         Application.ApplicationExit += new EventHandler(Application_ApplicationExit);
 
-        // This runs before the registration check. Registered users start MainForm; all others
+        // The trial is initialised before the registration check. Registered users start MainForm; all others
         // start MainApplicationContext.
-        LicenseState.af( RegistrationHelper.ValidationSecret );
+        LicenseProvider.TrialPeriod.Init( RegistrationHelper.ValidationSecret );
 
         if( RegistrationHelper.IsRegistered() ) {
             Application.Run( new MainForm() );

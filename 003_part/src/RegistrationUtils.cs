@@ -9,7 +9,7 @@ using SilverXApp.Properties;
 internal sealed class RegistrationHelper
 {
     /// <summary>
-    /// Read once when the type initializes. The same value is given to LicenseState.af at startup
+    /// Read once when the type initializes. The same value is given to TrialPeriod.Init at startup
     /// and to every key check.
     /// </summary>
     public readonly static String ValidationSecret = StringTable.ii( 1872877604 );
@@ -22,7 +22,7 @@ internal sealed class RegistrationHelper
         Boolean result = false;
         //Try to ensure that the strings are not null, then validate
         if ( Settings.Default.ProductKey.Length != 0 && Settings.Default.RegistrationName.Length != 0 ) {
-            if ( StringHolder.aa( Settings.Default.ProductKey, Settings.Default.RegistrationName, ValidationSecret ) ) {
+            if ( LicenseProvider.LicenseProvider.IsValidLicenseKey( Settings.Default.ProductKey, Settings.Default.RegistrationName, ValidationSecret ) ) {
                 result = true;
             }
         }
@@ -48,7 +48,7 @@ internal sealed class RegistrationForm : Form
     private void m_btnOK_Click( Object sender, EventArgs e ) {
         var name = m_txtRegistrationName.Text;
         var key = m_txtProductKey.Text;
-        if ( StringHolder.aa( key, name, RegistrationHelper.ValidationSecret ) ) {
+        if ( LicenseProvider.LicenseProvider.IsValidLicenseKey( key, name, RegistrationHelper.ValidationSecret ) ) {
             MessageBox.Show( StringTable.ii( 1872877922 ), StringTable.ii( 1872877847 ),
               MessageBoxButtons.OK, MessageBoxIcon.Information );
             Settings.Default.RegistrationName = name;
