@@ -66,3 +66,52 @@ static class Ui
         return condition();
     }
 }
+
+/// <summary>Reaches the private members of the program's forms.</summary>
+static class Member
+{
+    const System.Reflection.BindingFlags All = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static
+        | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+    public static T Get<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, All).GetValue(target);
+    }
+
+    public static object Call(object target, string name, params object[] args)
+    {
+        Type type = target as Type ?? target.GetType();
+        return type.GetMethod(name, All).Invoke(target is Type ? null : target, args);
+    }
+
+    /// <summary>Raises a control's protected event method, such as OnClick or OnMouseDown.</summary>
+    public static void Raise(System.Windows.Forms.Control control, string method, EventArgs args)
+    {
+        typeof(System.Windows.Forms.Control).GetMethod(method, All).Invoke(control, new object[] { args });
+    }
+}
+
+static class Modal
+{
+    /// <summary>
+    /// Once a form whose type name is typeName opens (a modal dialog started later on this thread),
+    /// runs the action on it.
+    /// </summary>
+    public static void WhenShown(string typeName, Action<System.Windows.Forms.Form> action)
+    {
+        var timer = new System.Windows.Forms.Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                if (form.GetType().Name == typeName && form.Visible)
+                {
+                    timer.Stop();
+                    action(form);
+                    return;
+                }
+            }
+        };
+        timer.Start();
+    }
+}
