@@ -94,4 +94,97 @@ public class DesktopTests
             Assert.Equal("", Settings.Default.ProductKey);
         });
     }
+
+    [Fact]
+    public void SettingsDialogShowsAllProblemsInOneWarningAndSavesOnlyValidValues()
+    {
+        Settings.Default.ProjectName = "Before";
+        string folder = Path.Combine(Sandbox.Root, "settings-" + Guid.NewGuid().ToString("N"));
+        Ui.Run(() =>
+        {
+            var dialog = new ConversionSettingsForm();
+            string loaded = null, warning = null;
+            bool enabled = false, stayedOpen = false;
+            Modal.WhenShown("ConversionSettingsForm", form =>
+            {
+                loaded = Member.Get<TextBox>(form, "m_txtProjectName").Text;
+                Member.Get<CheckBox>(form, "m_cbFetchNamesFormFileName").Checked = false;
+                enabled = Member.Get<TextBox>(form, "m_txtProjectName").Enabled;
+                Member.Get<TextBox>(form, "m_txtDestination").Text = "relative";
+                Member.Get<TextBox>(form, "m_txtProjectName").Text = "1Project";
+                Member.Get<TextBox>(form, "m_txtNamespaceName").Text = "My..App";
+                Modal.WhenShown("MessageBoxForm", box => { warning = Member.Get<string>(box, "msgbox_text"); box.Close(); });
+                Member.Get<Button>(form, "m_btnOK").PerformClick();
+                stayedOpen = form.Visible && Settings.Default.ProjectName == "Before";
+                Member.Get<TextBox>(form, "m_txtDestination").Text = folder;
+                Member.Get<TextBox>(form, "m_txtProjectName").Text = "After";
+                Member.Get<TextBox>(form, "m_txtNamespaceName").Text = "My.App";
+                Member.Get<Button>(form, "m_btnOK").PerformClick();
+            });
+            dialog.ShowDialog();
+            Assert.Equal("Before", loaded);
+            Assert.True(enabled && stayedOpen);
+            foreach (int problem in new[] { 1872871741, 1872871488, 1872871482 })
+                Assert.Contains(StringTable.ii(problem), warning);
+            Assert.Equal("After", Settings.Default.ProjectName);
+            Assert.Equal("My.App", Settings.Default.NamespaceName);
+            Assert.True(Directory.Exists(folder));
+
+            Modal.WhenShown("ConversionSettingsForm", form =>
+            {
+                Member.Get<TextBox>(form, "m_txtProjectName").Text = "Cancelled";
+                Member.Get<Button>(form, "m_btnCancel").PerformClick();
+            });
+            dialog.ShowDialog();
+            Assert.Equal("After", Settings.Default.ProjectName);
+        });
+    }
+
+    [Fact]
+    public void AboutShowsTheTrialExpiryDate()
+    {
+        StartTrial(1);
+        Ui.Run(() =>
+        {
+            var about = new AboutDialog();
+            Assert.Equal(ResourceStrings.GetTrialHeading() + string.Format(ResourceStrings.GetTrialDetailFormat(), TrialPeriod.EndTime),
+                TextOf(about, "labelTrialDate"));
+            Assert.False(Member.Get<Label>(about, "labelRegName").Visible);
+            about.Dispose();
+        });
+    }
+
+    [Fact]
+    public void PressingAndMovingOverALabelDragsTheWindow()
+    {
+        Ui.Run(() =>
+        {
+            var form = new MainForm();
+            form.Show();
+            form.Location = new Point(100, 100);
+            var label = Member.Get<System.Windows.Forms.Control>(form, "_MenuLabel1");
+            Member.Raise(label, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Member.Raise(label, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 25, 15, 0));
+            Assert.Equal(new Point(120, 110), form.Location);
+            Member.Raise(label, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 25, 15, 0));
+            Member.Raise(label, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 50, 50, 0));
+            Assert.Equal(new Point(120, 110), form.Location);
+            form.Close();
+        });
+    }
+
+    [Theory]
+    [InlineData("/movies/Intro.swf", "Intro")]
+    [InlineData("/movies/my movie-2.swf", "my_movie_2")]
+    [InlineData("/movies/3d.swf", "_3d")]
+    [InlineData("/movies/caf\u00e9.swf", null)]
+    public void NamesComeFromTheFileName(string file, string expected)
+    {
+        Ui.Run(() =>
+        {
+            var form = new MainForm();
+            Assert.Equal(expected, Member.Call(form, "GetCorrectFileName", file));
+            form.Dispose();
+        });
+    }
 }
