@@ -1,0 +1,11 @@
+namespace Example
+{
+    public partial class MovieControl : System.Windows.Controls.UserControl
+    {
+        public MovieControl()
+        {
+            InitializeComponent();
+            SilverXFlashSdk.SilverXApplication.Run(this);
+        }
+    }
+}
