@@ -26,7 +26,7 @@ namespace ExpressionBlendAddin
             this.services = services;
 
             // Init the licensing module
-            LicenseProvider.TrialPeriod.Init(ProductRegistrationHelper.SilverXExpressionProductCode);
+            LicenseProvider.TrialPeriod.Init(ProductRegistrationHelper.DorteTroExpressionProductCode);
 
             // Set the current thread as UI thread for the converter so if needed we can synchronize
             // code to the UI thread.
@@ -60,7 +60,7 @@ namespace ExpressionBlendAddin
         {
             // Persists settings such as DoNotShowWelcomeDialog and CreateLauncher, which are
             // otherwise only held in memory.
-            Properties.Settings.Default.Save();
+            Settings.Default.Save();
         }
 
         /// <summary>
@@ -79,10 +79,10 @@ namespace ExpressionBlendAddin
                 var windowMenuIndex = mainMenu.FindCommandBarMenuIndex("Window");
 
                 // SilverX menu
-                var silverXMenu = mainMenu.Items.InsertMenu(windowMenuIndex, "SilverX", StringTable.SilverX);
-                silverXMenu.Items.AddButton("SilverX_SilverXOnWeb", StringTable.SilverXOnWeb);
+                var silverXMenu = mainMenu.Items.InsertMenu(windowMenuIndex, "SilverX", StringTable.DorteTro);
+                silverXMenu.Items.AddButton("SilverX_SilverXOnWeb", StringTable.DorteTroOnWeb);
                 silverXMenu.Items.AddSeparator();
-                silverXMenu.Items.AddButton("SilverX_AboutSilverXExpression", StringTable.AboutSilverXExpression);
+                silverXMenu.Items.AddButton("SilverX_AboutSilverXExpression", StringTable.AboutDorteTroExpression);
 
                 // Insert Flash import command in File  menu
                 var fileMenu = mainMenu.FindCommandBarMenu("File");
@@ -97,7 +97,7 @@ namespace ExpressionBlendAddin
         {
             // The welcome dialog is modal, so it blocks until closed, and it is skipped once the
             // user has set DoNotShowWelcomeDialog.
-            if (!Properties.Settings.Default.DoNotShowWelcomeDialog)
+            if (!Settings.Default.DoNotShowWelcomeDialog)
             {
                 var welcomeDialog = new Dialogs.WelcomeDialog(services);
                 welcomeDialog.ShowDialog();

@@ -90,7 +90,7 @@ namespace ExpressionBlendAddin
             }
 
             // Set target settings
-            swfToSilverlightConverter.Settings.DoNotDeleteSilverXLauncher = HaveExecutableSilverlightProject && Properties.Settings.Default.CreateLauncher;
+            swfToSilverlightConverter.Settings.DoNotDeleteSilverXLauncher = HaveExecutableSilverlightProject && Settings.Default.CreateLauncher;
             swfToSilverlightConverter.Settings.NamespaceName = targetNamespaceName;
             swfToSilverlightConverter.Settings.MainControlClassName = userControlClassName;
             swfToSilverlightConverter.Settings.ImageFolder = imagesFolder;

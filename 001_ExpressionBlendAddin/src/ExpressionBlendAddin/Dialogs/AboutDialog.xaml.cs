@@ -69,12 +69,12 @@ namespace ExpressionBlendAddin.Dialogs
 
         public string RegistrationName
         {
-            get { return Properties.Settings.Default.RegistrationName; }
+            get { return Settings.Default.RegistrationName; }
         }
 
         public string ProductKey
         {
-            get { return Properties.Settings.Default.ProductKey; }
+            get { return Settings.Default.ProductKey; }
         }
 
         public string TrialInfoLine1
@@ -86,7 +86,7 @@ namespace ExpressionBlendAddin.Dialogs
                     return StringTable.TrialPeriodExpired1;
                 }
 
-                return StringTable.TrialPeriodRunning1;
+                return string.Format(StringTable.TrialPeriodRunning1, LicenseProvider.TrialPeriod.DaysLeft);
             }
         }
 
@@ -99,8 +99,7 @@ namespace ExpressionBlendAddin.Dialogs
                     return StringTable.TrialPeriodExpired2;
                 }
 
-                // TrialPeriodRunning2 has to contain a {0} placeholder for the days left.
-                return string.Format(StringTable.TrialPeriodRunning2, LicenseProvider.TrialPeriod.DaysLeft);
+                return StringTable.TrialPeriodRunning2;
             }
         }
 

@@ -58,8 +58,8 @@ namespace ExpressionBlendAddin.Dialogs
             }
             else
             {
-                trialNotificationMessageTextBlock1.Text = StringTable.TrialPeriodRunning1;
-                trialNotificationMessageTextBlock2.Text = string.Format(StringTable.TrialPeriodRunning2, LicenseProvider.TrialPeriod.DaysLeft);
+                trialNotificationMessageTextBlock1.Text = string.Format(StringTable.TrialPeriodRunning1, LicenseProvider.TrialPeriod.DaysLeft);
+                trialNotificationMessageTextBlock2.Text = StringTable.TrialPeriodRunning2;
                 continueButton.Content = "Continue trial";
             }
         }
