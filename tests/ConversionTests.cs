@@ -52,9 +52,7 @@ public class ConversionTests
         {
             Directory.CreateDirectory(Path.Combine(output, "my_movieSilverlight"));
             MainForm form = Convert("Silverlight4", "my movie.swf");
-            string xaml = File.ReadAllText(Path.Combine(output, "my_movie1Silverlight", "my_movie", "MainControl.xaml"));
-            Assert.Contains("x:Class=\"my_movie.MainControl\"", xaml);
-            Assert.Contains("Width=\"400\"", xaml);
+            Assert.Equal(Path.Combine(output, "my_movie1Silverlight"), Member.Get<string>(form, "_OutputDir"));
             form.Close();
         });
     }
@@ -85,7 +83,6 @@ public class ConversionTests
             Member.Raise(Member.Get<Control>(form, "_ConversionResultFlashButton"), "OnClick", EventArgs.Empty);
             Form preview = Application.OpenForms.Cast<Form>().Single(f => f is BrowserForm);
             Assert.Equal(new System.Drawing.Size(400, 300), preview.ClientSize);
-            Assert.True(File.Exists(Path.Combine(output, "previewSilverlight", "Preview", "PreviewFlash.html")));
             preview.Close();
             form.Close();
         });

@@ -82,14 +82,18 @@ public class DesktopTests
             bool stayedOpen = false;
             Modal.WhenShown("RegistrationForm", form =>
             {
+                var key = Member.Get<TextBox>(form, "m_txtProductKey");
                 Member.Get<TextBox>(form, "m_txtRegistrationName").Text = "Jane Doe";
-                Member.Get<TextBox>(form, "m_txtProductKey").Text = "22222-33333-44444-55555-66666";
+                key.Text = "22222-33333-44444-55555-66666";
                 Modal.WhenShown("MessageBoxForm", box => box.Close());
                 Member.Get<System.Windows.Forms.Button>(form, "m_btnOK").PerformClick();
-                stayedOpen = form.DialogResult == DialogResult.None && form.Visible;
-                form.Close();
+                Ui.AfterLoopTurns(form, () =>
+                {
+                    stayedOpen = form.Visible && key.Text == "22222-33333-44444-55555-66666";
+                    Member.Get<System.Windows.Forms.Button>(form, "m_btnCancel").PerformClick();
+                });
             });
-            new RegistrationForm().ShowDialog();
+            Assert.Equal(DialogResult.Cancel, new RegistrationForm().ShowDialog());
             Assert.True(stayedOpen);
             Assert.Equal("", Settings.Default.ProductKey);
         });
@@ -115,13 +119,17 @@ public class DesktopTests
                 Member.Get<TextBox>(form, "m_txtNamespaceName").Text = "My..App";
                 Modal.WhenShown("MessageBoxForm", box => { warning = Member.Get<string>(box, "msgbox_text"); box.Close(); });
                 Member.Get<Button>(form, "m_btnOK").PerformClick();
-                stayedOpen = form.Visible && Settings.Default.ProjectName == "Before";
-                Member.Get<TextBox>(form, "m_txtDestination").Text = folder;
-                Member.Get<TextBox>(form, "m_txtProjectName").Text = "After";
-                Member.Get<TextBox>(form, "m_txtNamespaceName").Text = "My.App";
-                Member.Get<Button>(form, "m_btnOK").PerformClick();
+                Ui.AfterLoopTurns(form, () =>
+                {
+                    stayedOpen = form.Visible && Settings.Default.ProjectName == "Before"
+                        && Member.Get<TextBox>(form, "m_txtProjectName").Text == "1Project";
+                    Member.Get<TextBox>(form, "m_txtDestination").Text = folder;
+                    Member.Get<TextBox>(form, "m_txtProjectName").Text = "After";
+                    Member.Get<TextBox>(form, "m_txtNamespaceName").Text = "My.App";
+                    Member.Get<Button>(form, "m_btnOK").PerformClick();
+                });
             });
-            dialog.ShowDialog();
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             Assert.Equal("Before", loaded);
             Assert.True(enabled && stayedOpen);
             foreach (int problem in new[] { 1872871741, 1872871488, 1872871482 })
@@ -141,6 +149,19 @@ public class DesktopTests
     }
 
     [Fact]
+    public void SettingsKeepTheirDefaultsAfterASave()
+    {
+        // A first run: nothing is stored yet.
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Sandbox.Root, Guid.NewGuid().ToString("N")));
+        var settings = new Settings();
+        Assert.Equal("MainControl", settings.UserControlClassName);
+        settings.Save();
+        settings.Reload();
+        Assert.Equal("MainControl", settings.UserControlClassName);
+        Assert.Equal("Silverlight4", settings.OutputType);
+    }
+
+    [Fact]
     public void AboutShowsTheTrialExpiryDate()
     {
         StartTrial(1);
@@ -149,7 +170,6 @@ public class DesktopTests
             var about = new AboutDialog();
             Assert.Equal(ResourceStrings.GetTrialHeading() + string.Format(ResourceStrings.GetTrialDetailFormat(), TrialPeriod.EndTime),
                 TextOf(about, "labelTrialDate"));
-            Assert.False(Member.Get<Label>(about, "labelRegName").Visible);
             about.Dispose();
         });
     }

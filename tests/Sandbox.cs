@@ -2,19 +2,12 @@ using System;
 using System.IO;
 
 /// <summary>
-/// Points the per-user folders (settings, trial files, documents) of the whole test run at one
-/// temporary folder, so no test touches the real user's files.
+/// A temporary folder for the files the tests write. test.sh gives the test run its own HOME and
+/// XDG_DATA_HOME, so settings and trial files stay out of the real user's folders.
 /// </summary>
 static class Sandbox
 {
     public static readonly string Root = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
-
-    static Sandbox()
-    {
-        Directory.CreateDirectory(Root);
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
-        Environment.SetEnvironmentVariable("HOME", Root);
-    }
 
     /// <summary>Writes the trial start time that TrialPeriod.Init reads for the product code.</summary>
     public static void SetTrialStart(string productCode, DateTime? start)
@@ -52,6 +45,15 @@ static class Ui
         work.Add(() => { try { action(); } catch (Exception e) { error = e; } done.Set(); });
         done.Wait();
         if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
+    /// <summary>
+    /// Runs the action from the control's message loop after that loop has dispatched another
+    /// message and checked whether its dialog has closed.
+    /// </summary>
+    public static void AfterLoopTurns(System.Windows.Forms.Control control, Action action)
+    {
+        control.BeginInvoke((Action)(() => control.BeginInvoke(action)));
     }
 
     /// <summary>Pumps messages until the condition holds or the time runs out; returns the condition.</summary>

@@ -44,9 +44,8 @@ internal sealed class ConversionSettingsForm : Form
 
     private void m_btnOK_Click( Object sender, EventArgs e ) {
         if (!ValidateSettings()) {
-            // The OK button's DialogResult would close the form. Resetting it to None keeps the
-            // dialog open and leaves the stored settings untouched.
-            this.DialogResult = System.Windows.Forms.DialogResult.None;
+            // The dialog stays open and the stored settings stay untouched; only a passed check
+            // closes it.
             return;
         }
         // The combo index is cast straight to the enum, so the combo items must stay in the same
@@ -59,6 +58,7 @@ internal sealed class ConversionSettingsForm : Form
         Settings.Default.NamespaceName = m_txtNamespaceName.Text;
         Settings.Default.UserControlClassName = m_txtUserControlClassName.Text;
         Settings.Default.Save();
+        this.DialogResult = System.Windows.Forms.DialogResult.OK;
     }
 
     private void m_btnDestination_Click( Object sender, EventArgs e ) {
@@ -233,7 +233,6 @@ internal sealed class ConversionSettingsForm : Form
         // 
         // m_btnOK
         // 
-        this.m_btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.m_btnOK.Location = new System.Drawing.Point( 412, 282 );
         this.m_btnOK.Name = "m_btnOK";
         this.m_btnOK.Size = new System.Drawing.Size( 75, 23 );

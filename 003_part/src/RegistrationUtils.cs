@@ -43,7 +43,7 @@ internal sealed class RegistrationForm : Form
 
     /// <summary>
     /// A valid name and key go into Settings.Default but are not saved here; the exit handler saves
-    /// them. On failure, DialogResult None keeps the dialog open for correction.
+    /// them. On failure the dialog stays open for correction.
     /// </summary>
     private void m_btnOK_Click( Object sender, EventArgs e ) {
         var name = m_txtRegistrationName.Text;
@@ -53,10 +53,10 @@ internal sealed class RegistrationForm : Form
               MessageBoxButtons.OK, MessageBoxIcon.Information );
             Settings.Default.RegistrationName = name;
             Settings.Default.ProductKey = key;
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         } else {
             var dlg = MessageBox.Show( "The registration information you have provided does not validate. Please check to make sure the information is entered correctly, or contact MindFusion if you have further questions.",
               "Invalid Registration", MessageBoxButtons.OK, MessageBoxIcon.Warning );
-            this.DialogResult = System.Windows.Forms.DialogResult.None;
         }
     }
 
@@ -109,7 +109,6 @@ internal sealed class RegistrationForm : Form
         // 
         // m_btnOK
         // 
-        this.m_btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.m_btnOK.Location = new System.Drawing.Point( 215, 77 );
         this.m_btnOK.Name = "m_btnOK";
         this.m_btnOK.Size = new System.Drawing.Size( 75, 23 );

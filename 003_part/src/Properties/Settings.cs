@@ -6,6 +6,16 @@ namespace SilverXApp.Properties {
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
+        // Under Mono a setting that still holds its default is saved as an empty value, which wins
+        // over the default on the next start. Assigning each value to itself makes it saved as it is.
+        public Settings() {
+            this.SettingsSaving += (sender, e) => {
+                foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
+                    value.PropertyValue = value.PropertyValue;
+                }
+            };
+        }
+        
         public static Settings Default {
             get {
                 return defaultInstance;
