@@ -16,7 +16,7 @@ static class Program
         // name and key.
         Application.ApplicationExit += new EventHandler(Application_ApplicationExit);
 
-        // The trial is initialised before the registration check. Registered users start MainForm; all others
+        // This runs before the registration check. Registered users start MainForm; all others
         // start MainApplicationContext.
         LicenseProvider.TrialPeriod.Init( RegistrationHelper.ValidationSecret );
 

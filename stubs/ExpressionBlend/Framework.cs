@@ -93,12 +93,6 @@ namespace Microsoft.Expression.Framework.Commands
         {
             commands[commandName] = command;
         }
-
-        public ICommand GetCommand(string commandName)
-        {
-            ICommand command;
-            return commands.TryGetValue(commandName, out command) ? command : null;
-        }
     }
 
     public interface ICommandService

@@ -1,5 +1,5 @@
-// Source of ColorTransformEffect.ps (ps_2_0). make_ps.py assembles the same instructions, since no
-// HLSL compiler for Direct3D 9 pixel shaders is at hand; the registers follow ColorTransformEffect.cs.
+// Source of ColorTransformEffect.ps (ps_2_0). make_ps.py assembles the same instructions; the
+// registers follow ColorTransformEffect.cs.
 sampler2D Input : register(s0);
 
 float MultiplyRed : register(c0);

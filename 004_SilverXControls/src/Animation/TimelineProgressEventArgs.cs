@@ -6,10 +6,7 @@ namespace SilverXControls.Animation
     /// Raised as a timeline advances; the arguments carry its progress to subscribers.
     /// </summary>
     public delegate void TimelineProgressEventHandler(object sender, TimelineProgressEventArgs e);
-}
 
-namespace SilverXControls.Animation
-{
     /// <summary>
     /// Arguments of TimelineProgressEventHandler; the progress itself is read from the timeline.
     /// </summary>
