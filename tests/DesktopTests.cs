@@ -108,10 +108,13 @@ public class DesktopTests
         {
             var dialog = new ConversionSettingsForm();
             string loaded = null, warning = null;
-            bool enabled = false, stayedOpen = false;
+            bool enabled = false, stayedOpen = false, labelsBesideTheirBoxes = false;
             Modal.WhenShown("ConversionSettingsForm", form =>
             {
                 loaded = Member.Get<TextBox>(form, "m_txtProjectName").Text;
+                Func<string, int> top = field => Member.Get<System.Windows.Forms.Control>(form, field).Top;
+                labelsBesideTheirBoxes = Math.Abs(top("m_lblNamespaceName") - top("m_txtNamespaceName")) < 10
+                    && Math.Abs(top("m_lblUserControlClassName") - top("m_txtUserControlClassName")) < 10;
                 Member.Get<CheckBox>(form, "m_cbFetchNamesFormFileName").Checked = false;
                 enabled = Member.Get<TextBox>(form, "m_txtProjectName").Enabled;
                 Member.Get<TextBox>(form, "m_txtDestination").Text = "relative";
@@ -131,7 +134,7 @@ public class DesktopTests
             });
             Assert.Equal(DialogResult.OK, dialog.ShowDialog());
             Assert.Equal("Before", loaded);
-            Assert.True(enabled && stayedOpen);
+            Assert.True(enabled && stayedOpen && labelsBesideTheirBoxes);
             foreach (int problem in new[] { 1872871741, 1872871488, 1872871482 })
                 Assert.Contains(StringTable.ii(problem), warning);
             Assert.Equal("After", Settings.Default.ProjectName);

@@ -73,8 +73,10 @@ internal sealed class AboutDialog : Form
 
     private void OnRegisterButtonClick(object sender, EventArgs e)
     {
-        RegistrationForm dlg = new RegistrationForm();
-        dlg.ShowDialog();
+        using (RegistrationForm dlg = new RegistrationForm())
+        {
+            dlg.ShowDialog();
+        }
 
         // Closes with OK whatever the registration dialog returned; the labels are only filled in
         // the constructor.

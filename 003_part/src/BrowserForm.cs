@@ -35,6 +35,10 @@ internal sealed class BrowserForm : Form
         if ( disposing && ( components != null ) ) {
             components.Dispose();
         }
+        // The browser may not have joined Controls yet, so it is disposed here.
+        if ( disposing ) {
+            m_browser.Dispose();
+        }
         base.Dispose( disposing );
 
     }

@@ -351,8 +351,10 @@ internal sealed class MainForm : Form
     }
     private void AboutButton_Click(object sender, EventArgs e)
     {
-        AboutDialog dialog = new AboutDialog();
-        dialog.ShowDialog();
+        using (AboutDialog dialog = new AboutDialog())
+        {
+            dialog.ShowDialog();
+        }
     }
     /// <summary>
     /// The property is looked up by name at run time. A misspelt name makes GetProperty return null

@@ -63,7 +63,7 @@ namespace ExpressionBlendAddin
             // used, for example "movie.swf" gives "Movie" and the files go to "Movie\Images" and
             // "Movie\Sounds".
             targetFolder = selectedDirectory != null ? selectedDirectory : userControlClassName;
-            targetNamespaceName = currentProjectToImportInto.DefaultNamespaceName + "." + targetFolder;
+            targetNamespaceName = currentProjectToImportInto.DefaultNamespaceName + "." + targetFolder.Replace('\\', '.').Replace('/', '.');
             imagesFolder = targetFolder + "\\Images";
             soundsFolder = targetFolder + "\\Sounds";
         }
@@ -259,11 +259,8 @@ namespace ExpressionBlendAddin
 
                     if (selectedProjectItem.IsDirectory)
                     {
-                        // Remove first "\" and replace "\" with "." and "/" with "."
-                        var nameSpace = selectedProjectItem.ProjectRelativeDocumentReference.Substring(1);
-                        nameSpace = nameSpace.Replace('\\', '.');
-                        nameSpace = nameSpace.Replace('/', '.');
-                        return nameSpace;
+                        // Remove first "\"; the namespace is made from this folder path
+                        return selectedProjectItem.ProjectRelativeDocumentReference.Substring(1);
                     }
                 }
             }

@@ -27,8 +27,8 @@ namespace SilverXFlashSdk.Media
                 new PropertyMetadata(PlaybackState.Stopped, OnPlaybackStateChanged));
         
         /// <summary>
-        /// Set when a state change arrives before the media opened; it is never cleared, so later
-        /// opens also reapply the current state.
+        /// Set when a state change arrives before the media opened or a new media is loaded; it is
+        /// never cleared, so later opens also reapply the current state.
         /// </summary>
         private bool needApplyPlayingState = false;
         private bool mediaOpened = false;
@@ -46,11 +46,13 @@ namespace SilverXFlashSdk.Media
 
         /// <summary>
         /// Clears the opened flag first so state changes made before the new source opens are
-        /// deferred rather than sent to a media not yet loaded.
+        /// deferred rather than sent to a media not yet loaded, and the current state is applied
+        /// when it opens.
         /// </summary>
         public void LoadNewMedia(Uri source)
         {
             mediaOpened = false;
+            needApplyPlayingState = true;
             mediaElement.Source = source;
         }
 

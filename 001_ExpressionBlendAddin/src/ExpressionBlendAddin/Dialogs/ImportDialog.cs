@@ -19,6 +19,7 @@ namespace ExpressionBlendAddin.Dialogs
   {
     private FlashPlayerControl flashPlayerControl;
     private bool disposed;
+    private bool movieLoaded;
     private SwfImporter swfImporter;
     private MessageBubbleHelper userControlClassNameMessageBubble;
     private MessageBubbleHelper targetNamespaceNameMessageBubble;
@@ -161,8 +162,10 @@ namespace ExpressionBlendAddin.Dialogs
     {
       base.OnActivated(e);
 
-      if (flashPlayerControl != null)
+      // The movie is loaded at the first activation only, not again when the dialog is activated later.
+      if (flashPlayerControl != null && !movieLoaded)
       {
+        movieLoaded = true;
         flashPlayerControl.Menu = false;
         flashPlayerControl.ScaleMode = 2;
         flashPlayerControl.OnReadyStateChange += new AxShockwaveFlashObjects._IShockwaveFlashEvents_OnReadyStateChangeEventHandler(flashPlayerControl_OnReadyStateChange);
