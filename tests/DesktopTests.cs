@@ -61,7 +61,7 @@ public class DesktopTests
             });
             var context = new MainApplicationContext();
             Assert.Equal(ResourceStrings.GetExpiredHeading(), heading);
-            Assert.Equal(StringTable.ii(1872874429), continueText);
+            Assert.Equal(StringTable.GetString(1872874429), continueText);
             Assert.Null(context.MainForm);
             // The program's message loop ends by itself; the guard ends it otherwise after 5 s.
             bool guardFired = false;
@@ -136,7 +136,7 @@ public class DesktopTests
             Assert.Equal("Before", loaded);
             Assert.True(enabled && stayedOpen && labelsBesideTheirBoxes);
             foreach (int problem in new[] { 1872871741, 1872871488, 1872871482 })
-                Assert.Contains(StringTable.ii(problem), warning);
+                Assert.Contains(StringTable.GetString(problem), warning);
             Assert.Equal("After", Settings.Default.ProjectName);
             Assert.Equal("My.App", Settings.Default.NamespaceName);
             Assert.True(Directory.Exists(folder));

@@ -26,7 +26,7 @@ internal sealed class ConversionSettingsForm : Form
     internal static void EnsureOutputDirectory( SilverXApp.Properties.Settings settings ) {
         if (Settings.Default.SilverlightOutputDirectory == null || Settings.Default.SilverlightOutputDirectory.Length == 0 ) {
             string myDocs = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
-            var homeDir = Path.Combine( myDocs, StringTable.ii( 1872871707 ) );
+            var homeDir = Path.Combine( myDocs, StringTable.GetString( 1872871707 ) );
             if ( !Directory.Exists( homeDir ) ) {
                 Directory.CreateDirectory( homeDir );
             }
@@ -120,32 +120,32 @@ internal sealed class ConversionSettingsForm : Form
         }
         String failureMessage = String.Empty;
         if ( !destinationIsGood ) {
-            failureMessage = StringTable.ii( 1872871741 );
+            failureMessage = StringTable.GetString( 1872871741 );
         } 
         if ( m_txtProjectName.Enabled ) {
             if ( m_txtProjectName.Text.Length == 0 ) {
-                failureMessage += StringTable.ii( 1872871580 );
+                failureMessage += StringTable.GetString( 1872871580 );
             } else if ( !CheckName( m_txtProjectName.Text, false ) ) {
-                failureMessage += StringTable.ii( 1872871488 );
+                failureMessage += StringTable.GetString( 1872871488 );
             }
         }
         if ( m_txtNamespaceName.Enabled ) {
             if ( m_txtNamespaceName.Text.Length == 0 ) {
-                failureMessage += StringTable.ii( 1872871436 );
+                failureMessage += StringTable.GetString( 1872871436 );
             } else if ( !CheckName( m_txtNamespaceName.Text, true ) ) {
-                failureMessage += StringTable.ii( 1872871482 );
+                failureMessage += StringTable.GetString( 1872871482 );
             }
         }
         if( m_txtUserControlClassName.Enabled ) {
             if ( m_txtUserControlClassName.Text.Length == 0 ) {
-                failureMessage += StringTable.ii( 1872872429 );
+                failureMessage += StringTable.GetString( 1872872429 );
             } else if ( !CheckName( m_txtUserControlClassName.Text, false ) ) {
-                failureMessage += StringTable.ii( 1872872356 );
+                failureMessage += StringTable.GetString( 1872872356 );
             }
         }
         if ( failureMessage != String.Empty ) {
-            failureMessage = StringTable.ii( 1872872299 ) + failureMessage;
-            MessageBox.Show( failureMessage, StringTable.ii( 1872872236 )
+            failureMessage = StringTable.GetString( 1872872299 ) + failureMessage;
+            MessageBox.Show( failureMessage, StringTable.GetString( 1872872236 )
                 , MessageBoxButtons.OK, MessageBoxIcon.Warning );
             return false;
         }
@@ -331,13 +331,13 @@ internal sealed class ConversionSettingsForm : Form
         this.m_cmbOutputType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
         this.m_cmbOutputType.FormattingEnabled = true;
         this.m_cmbOutputType.Items.AddRange( new object[] {
-            StringTable.ii( 1872872614 ),
-            StringTable.ii( 1872872515 ),
-            StringTable.ii( 1872872553 ),
-            StringTable.ii( 1872872465 ),
-            StringTable.ii( 1872872503 ),
-            StringTable.ii( 1872873431 ),
-            StringTable.ii( 1872873471 )} );
+            StringTable.GetString( 1872872614 ),
+            StringTable.GetString( 1872872515 ),
+            StringTable.GetString( 1872872553 ),
+            StringTable.GetString( 1872872465 ),
+            StringTable.GetString( 1872872503 ),
+            StringTable.GetString( 1872873431 ),
+            StringTable.GetString( 1872873471 )} );
         this.m_cmbOutputType.Location = new System.Drawing.Point( 150, 19 );
         this.m_cmbOutputType.Name = "m_cmbOutputType";
         this.m_cmbOutputType.Size = new System.Drawing.Size( 284, 21 );
@@ -350,7 +350,7 @@ internal sealed class ConversionSettingsForm : Form
         this.m_lblOutputType.Name = "m_lblOutputType";
         this.m_lblOutputType.Size = new System.Drawing.Size( 65, 13 );
         this.m_lblOutputType.TabIndex = 0;
-        this.m_lblOutputType.Text = StringTable.ii( 1872873296 );
+        this.m_lblOutputType.Text = StringTable.GetString( 1872873296 );
         // 
         // m_cbFetchNamesFormFileName
         // 

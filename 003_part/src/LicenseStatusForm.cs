@@ -10,7 +10,7 @@ internal sealed class LicenseStatusForm : Form
         if ( LicenseProvider.TrialPeriod.State == LicenseProvider.TrialPeriodState.Expired ) {
             m_lblHeading.Text = ResourceStrings.GetExpiredHeading();
             m_lblDetail.Text = ResourceStrings.GetExpiredDetail();
-            m_btnContinue.Text = StringTable.ii( 1872874429 );
+            m_btnContinue.Text = StringTable.GetString( 1872874429 );
             return;
         }
         m_lblHeading.Text = ResourceStrings.GetTrialHeading();
@@ -62,7 +62,7 @@ internal sealed class LicenseStatusForm : Form
         this.m_btnPurchase.Name = "m_btnPurchase";
         this.m_btnPurchase.Size = new System.Drawing.Size( 129, 23 );
         this.m_btnPurchase.TabIndex = 1;
-        this.m_btnPurchase.Text = StringTable.ii( 1872873839 );
+        this.m_btnPurchase.Text = StringTable.GetString( 1872873839 );
         this.m_btnPurchase.UseVisualStyleBackColor = true;
         this.m_btnPurchase.Click += new System.EventHandler( this.m_btnPurchase_Click );
         // 
@@ -72,7 +72,7 @@ internal sealed class LicenseStatusForm : Form
         this.m_btnRegister.Name = "m_btnRegister";
         this.m_btnRegister.Size = new System.Drawing.Size( 145, 23 );
         this.m_btnRegister.TabIndex = 2;
-        this.m_btnRegister.Text = StringTable.ii( 1872873757 );
+        this.m_btnRegister.Text = StringTable.GetString( 1872873757 );
         this.m_btnRegister.UseVisualStyleBackColor = true;
         this.m_btnRegister.Click += new System.EventHandler( this.m_btnRegister_Click );
         // 
@@ -83,28 +83,28 @@ internal sealed class LicenseStatusForm : Form
         this.m_btnContinue.Name = "m_btnContinue";
         this.m_btnContinue.Size = new System.Drawing.Size( 123, 23 );
         this.m_btnContinue.TabIndex = 3;
-        this.m_btnContinue.Text = StringTable.ii( 1872873135 );
+        this.m_btnContinue.Text = StringTable.GetString( 1872873135 );
         this.m_btnContinue.UseVisualStyleBackColor = true;
         // 
         // m_lblHeading
         // 
         this.m_lblHeading.AutoSize = true;
-        this.m_lblHeading.Font = new System.Drawing.Font( StringTable.ii( 1872873028 ), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
+        this.m_lblHeading.Font = new System.Drawing.Font( StringTable.GetString( 1872873028 ), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
         this.m_lblHeading.Location = new System.Drawing.Point( 43, 85 );
         this.m_lblHeading.Name = "m_lblHeading";
         this.m_lblHeading.Size = new System.Drawing.Size( 177, 16 );
         this.m_lblHeading.TabIndex = 4;
-        this.m_lblHeading.Text = StringTable.ii( 1872872964 );
+        this.m_lblHeading.Text = StringTable.GetString( 1872872964 );
         // 
         // m_lblDetail
         // 
         this.m_lblDetail.AutoSize = true;
-        this.m_lblDetail.Font = new System.Drawing.Font( StringTable.ii( 1872873028 ), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
+        this.m_lblDetail.Font = new System.Drawing.Font( StringTable.GetString( 1872873028 ), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 204 ) ) );
         this.m_lblDetail.Location = new System.Drawing.Point( 14, 106 );
         this.m_lblDetail.Name = "m_lblDetail";
         this.m_lblDetail.Size = new System.Drawing.Size( 177, 16 );
         this.m_lblDetail.TabIndex = 5;
-        this.m_lblDetail.Text = StringTable.ii( 1872878024 );
+        this.m_lblDetail.Text = StringTable.GetString( 1872878024 );
         // 
         // m_picIcon
         // 
@@ -123,7 +123,7 @@ internal sealed class LicenseStatusForm : Form
         this.m_header.Name = "m_header";
         this.m_header.Size = new System.Drawing.Size( 430, 42 );
         this.m_header.TabIndex = 6;
-        this.m_header.Text = StringTable.ii( 1872874298 );
+        this.m_header.Text = StringTable.GetString( 1872874298 );
         // 
         // LicenseStatusForm
         // 
@@ -144,9 +144,9 @@ internal sealed class LicenseStatusForm : Form
         this.Icon = ( (System.Drawing.Icon)( resources.GetObject( "$this.Icon" ) ) );
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = StringTable.ii( 1872877980 );
+        this.Name = StringTable.GetString( 1872877980 );
         this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-        this.Text = StringTable.ii( 1872878007 );
+        this.Text = StringTable.GetString( 1872878007 );
         ( (System.ComponentModel.ISupportInitialize)( this.m_picIcon ) ).EndInit();
         this.ResumeLayout( false );
         this.PerformLayout();

@@ -12,8 +12,8 @@ internal sealed class RegistrationHelper
     /// Read once when the type initializes. The same value is given to TrialPeriod.Init at startup
     /// and to every key check.
     /// </summary>
-    public readonly static String ValidationSecret = StringTable.ii( 1872877604 );
-    public readonly static String WebsiteUrl = StringTable.ii( 1872873917 );
+    public readonly static String ValidationSecret = StringTable.GetString( 1872877604 );
+    public readonly static String WebsiteUrl = StringTable.GetString( 1872873917 );
 
     /// <summary>
     /// Says whether the code is registered
@@ -49,7 +49,7 @@ internal sealed class RegistrationForm : Form
         var name = m_txtRegistrationName.Text;
         var key = m_txtProductKey.Text;
         if ( LicenseProvider.LicenseProvider.IsValidLicenseKey( key, name, RegistrationHelper.ValidationSecret ) ) {
-            MessageBox.Show( StringTable.ii( 1872877922 ), StringTable.ii( 1872877847 ),
+            MessageBox.Show( StringTable.GetString( 1872877922 ), StringTable.GetString( 1872877847 ),
               MessageBoxButtons.OK, MessageBoxIcon.Information );
             Settings.Default.RegistrationName = name;
             Settings.Default.ProductKey = key;

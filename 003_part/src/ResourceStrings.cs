@@ -16,7 +16,7 @@ internal sealed class ResourceStrings
 
     internal static ResourceManager GetResourceManager() {
         if ( Object.ReferenceEquals( resourceMan, null ) ) {
-            ResourceManager temp = new ResourceManager( StringTable.ii( 1872877615 ), typeof( ResourceStrings ).Assembly );
+            ResourceManager temp = new ResourceManager( StringTable.GetString( 1872877615 ), typeof( ResourceStrings ).Assembly );
             resourceMan = temp;
         }
         return resourceMan;
@@ -31,18 +31,18 @@ internal sealed class ResourceStrings
     }
 
     internal static String GetExpiredHeading() {
-        return GetResourceManager().GetString( StringTable.ii( 1872878540 ), resourceCulture );
+        return GetResourceManager().GetString( StringTable.GetString( 1872878540 ), resourceCulture );
     }
 
     internal static String GetExpiredDetail() {
-        return GetResourceManager().GetString( StringTable.ii( 1872878566 ), resourceCulture );
+        return GetResourceManager().GetString( StringTable.GetString( 1872878566 ), resourceCulture );
     }
 
     internal static String GetTrialHeading() {
-        return GetResourceManager().GetString( StringTable.ii( 1872878584 ), resourceCulture );
+        return GetResourceManager().GetString( StringTable.GetString( 1872878584 ), resourceCulture );
     }
 
     internal static String GetTrialDetailFormat() {
-        return GetResourceManager().GetString( StringTable.ii( 1872878482 ), resourceCulture );
+        return GetResourceManager().GetString( StringTable.GetString( 1872878482 ), resourceCulture );
     }
 }

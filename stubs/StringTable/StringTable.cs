@@ -2,13 +2,8 @@
 // this stand-in decodes none of them and gives every number the same placeholder: its digits.
 internal static class StringTable
 {
-    public static string ii(int id)
-    {
-        return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
-    }
-
     public static string GetString(int id)
     {
-        return ii(id);
+        return id.ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 }
