@@ -31,8 +31,8 @@ internal static class ImageResources
     internal static Image SettingsIcon() { return Flat(Color.FromArgb(186, 228, 253)); }
     internal static Image PopupPreviewIcon() { return Flat(Color.FromArgb(240, 200, 80)); }
     internal static Image GetHeaderImage() { return Flat(Color.FromArgb(200, 220, 240)); }
-    internal static Image hw() { return Flat(Color.FromArgb(200, 220, 240)); }
-    internal static Image hx() { return Flat(Color.FromArgb(240, 200, 80), 20); }
+    internal static Image StatusHeader() { return Flat(Color.FromArgb(200, 220, 240)); }
+    internal static Image StatusIcon() { return Flat(Color.FromArgb(240, 200, 80), 20); }
 
     internal static Image FindButtonUp() { return Flat(ButtonUp); }
     internal static Image FindButtonOver() { return Flat(ButtonOver); }

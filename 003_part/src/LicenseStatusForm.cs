@@ -108,7 +108,7 @@ internal sealed class LicenseStatusForm : Form
         // 
         // m_picIcon
         // 
-        this.m_picIcon.Image = ImageResources.hx();
+        this.m_picIcon.Image = ImageResources.StatusIcon();
         this.m_picIcon.Location = new System.Drawing.Point( 17, 83 );
         this.m_picIcon.Name = "m_picIcon";
         this.m_picIcon.Size = new System.Drawing.Size( 20, 20 );
@@ -118,7 +118,7 @@ internal sealed class LicenseStatusForm : Form
         // 
         // m_header
         // 
-        this.m_header.BackgroundImage = ImageResources.hw();
+        this.m_header.BackgroundImage = ImageResources.StatusHeader();
         this.m_header.Location = new System.Drawing.Point( 0, 0 );
         this.m_header.Name = "m_header";
         this.m_header.Size = new System.Drawing.Size( 430, 42 );
