@@ -28,7 +28,7 @@ internal sealed class MainForm : Form
     /// <summary>
     /// True while the start menu is still on screen, i.e. before the first conversion.
     /// </summary>
-    private bool _IsPreviewing = true;
+    private bool _IsMenuShown = true;
 
     private System.ComponentModel.IContainer components;
     private SilverXControls.ControlHost _MenuControlHost;
@@ -51,7 +51,7 @@ internal sealed class MainForm : Form
     private SilverXControls.Label _ConversionResultLabel;
     private SilverXControls.Button _ConversionResultSilverlightButton;
     private SilverXControls.Button _ConversionResultFlashButton;
-    private SilverXControls.LinkLabel _ConversionResultLink3;
+    private SilverXControls.LinkLabel _ConversionResultFolderLink;
     private SilverXControls.Panel _ConversionResultIcon;
     private SilverXControls.Panel _ConversionResultPopupPreview;
     private SilverXControls.ProgressBar _ConversionProgressBar;
@@ -63,7 +63,7 @@ internal sealed class MainForm : Form
     /// <summary>
     /// Top of the progress and result panels inside the menu host.
     /// </summary>
-    private static readonly int MENU_HEIGTH = 205;
+    private static readonly int MENU_HEIGHT = 205;
     private static readonly string LANGUAGE_FILENAME = "Language.xml";
 
     public MainForm()
@@ -86,16 +86,16 @@ internal sealed class MainForm : Form
 
         // Transfer controls from ConversionProgressControlHost.
         _ConversionProgressControlHost.Controls.Remove(_ConversionProgressPanel);
-        // Both panels sit in the same slot at MENU_HEIGTH inside the menu host. Only fading
+        // Both panels sit in the same slot at MENU_HEIGHT inside the menu host. Only fading
         // decides which one shows, so both start hidden.
         _MenuControlHost.Controls.Add(_ConversionProgressPanel);
-        _ConversionProgressPanel.Top = MENU_HEIGTH;
+        _ConversionProgressPanel.Top = MENU_HEIGHT;
         _ConversionProgressPanel.Visible = false;
 
         // Transfer controls from ConversionProgressControlHost.
         _ConversionProgressControlHost.Controls.Remove(_ConversionResultPanel);
         _MenuControlHost.Controls.Add(_ConversionResultPanel);
-        _ConversionResultPanel.Top = MENU_HEIGTH;
+        _ConversionResultPanel.Top = MENU_HEIGHT;
         _ConversionResultPanel.Visible = false;
 
         // Disposed only after both panels were moved out. Disposing a control disposes its
@@ -150,7 +150,7 @@ internal sealed class MainForm : Form
     {
         get
         {
-            // Ititialize a new CreateParams.
+            // Initialize a new CreateParams.
             CreateParams createParams = base.CreateParams;
 
             // Add WS_SYSMENU flag.
@@ -160,7 +160,7 @@ internal sealed class MainForm : Form
             createParams.Style |= 0x00020000;
 
             // Remove WS_MAXIMIZEBOX flag.
-            createParams.Style &= ~(int)0x00010000;
+            createParams.Style &= ~0x00010000;
 
             return createParams;
         }
@@ -198,9 +198,9 @@ internal sealed class MainForm : Form
 
             // Only the first conversion fades the menu out. Later ones fade the result out, and
             // its completion brings the progress panel back.
-            if (_IsPreviewing)
+            if (_IsMenuShown)
             {
-                _IsPreviewing = false;
+                _IsMenuShown = false;
                 this._MenuAnimator.FadeOut();
                 this._ProgressAnimator.FadeIn();
             }
@@ -214,21 +214,20 @@ internal sealed class MainForm : Form
             this._FindButton.Enabled = false;
             this._ConversionResultPopupPreview.Visible = false;
             this._ConversionResultPopupLink.Visible = false;
-            // Holds the chosen .swf path, not a directory.
-            string outputDir = _FileOpenDialog.FileName;
+            string swfFileName = _FileOpenDialog.FileName;
 
-            _OutputDir = GetOutputDir(outputDir);
+            _OutputDir = GetOutputDir(swfFileName);
 
-            _Converter.Settings.SwfFileName = outputDir;
-            _Converter.Settings.SwfFileData = File.ReadAllBytes(outputDir);
+            _Converter.Settings.SwfFileName = swfFileName;
+            _Converter.Settings.SwfFileData = File.ReadAllBytes(swfFileName);
 
-            string swfFileNameFix = GetCorrectFileName(outputDir);
+            string correctFileName = GetCorrectFileName(swfFileName);
             // A file name with characters outside 32..128 yields null, and the configured names
             // are used instead.
-            if (Settings.Default.FetchNamesFromSwfFileName && swfFileNameFix != null)
+            if (Settings.Default.FetchNamesFromSwfFileName && correctFileName != null)
             {
-                _Converter.Settings.ProjectName = swfFileNameFix;
-                _Converter.Settings.NamespaceName = swfFileNameFix;
+                _Converter.Settings.ProjectName = correctFileName;
+                _Converter.Settings.NamespaceName = correctFileName;
             }
             else
             {
@@ -273,7 +272,7 @@ internal sealed class MainForm : Form
         {
             MakeCall(_ConversionResultLabel, "Top", 15);
             MakeCall(_ConversionResultIcon, "Top", 16);
-            MakeCall(_ConversionResultLink3, "Top", 15);
+            MakeCall(_ConversionResultFolderLink, "Top", 15);
             MakeCall(_ConversionResultFlashButton, "Top", 38);
             MakeCall(_ConversionResultSilverlightButton, "Top", 38);
             MakeCall(_ConversionResultFlashButton, "Visible", true);
@@ -283,7 +282,7 @@ internal sealed class MainForm : Form
         {
             MakeCall(_ConversionResultLabel, "Top", 30);
             MakeCall(_ConversionResultIcon, "Top", 31);
-            MakeCall(_ConversionResultLink3, "Top", 30);
+            MakeCall(_ConversionResultFolderLink, "Top", 30);
 
             MakeCall(_ConversionResultFlashButton, "Visible", false);
             MakeCall(_ConversionResultSilverlightButton, "Visible", false);
@@ -297,7 +296,7 @@ internal sealed class MainForm : Form
     {
         this.PreviewFiles(_ConversionResult.PreviewSilverlightHtmlFileName, "¡Previsualizando Silverlight!");
     }
-    private void ConversionResultLink3_Click(object sender, EventArgs e)
+    private void ConversionResultFolderLink_Click(object sender, EventArgs e)
     {
         Process.Start(_OutputDir) ;
     }
@@ -382,14 +381,14 @@ internal sealed class MainForm : Form
         }
     }
     /// <summary>
-    /// The preview window takes the source movie's width and height. path1 is relative to the
-    /// output folder of the last conversion.
+    /// The preview window takes the source movie's width and height. relativePath is relative to
+    /// the output folder of the last conversion.
     /// </summary>
-    private void PreviewFiles(string path1, string caption)
+    private void PreviewFiles(string relativePath, string caption)
     {
         uint width = (uint)_ConversionResult.SourceSwfMovie.Width;
         uint height = (uint)_ConversionResult.SourceSwfMovie.Height;
-        string file = Path.Combine(_OutputDir, path1);
+        string file = Path.Combine(_OutputDir, relativePath);
         BrowserForm preview = new BrowserForm(width, height, file);
         preview.Text = caption;
         preview.Show();
@@ -402,9 +401,9 @@ internal sealed class MainForm : Form
     /// leading digit gets a "_" prefix: "3d" -&gt; "_3d". Any character below 32 or above 128
     /// rejects the whole name with null.
     /// </summary>
-    private string GetCorrectFileName(string outputDir)
+    private string GetCorrectFileName(string swfFileName)
     {
-        string derivedName = Path.GetFileNameWithoutExtension(outputDir);
+        string derivedName = Path.GetFileNameWithoutExtension(swfFileName);
         if (Regex.IsMatch(derivedName, @"^[a-zA-Z_][a-zA-Z0-9_]*$", RegexOptions.ECMAScript))
         {
             return derivedName;
@@ -452,8 +451,7 @@ internal sealed class MainForm : Form
 
     private static string GetResultToolTip(ConversionResult result)
     {
-        string toolTip = LANGUAGE_FILENAME;
-        return toolTip;
+        return LANGUAGE_FILENAME;
     }
 
     private delegate void PropertySetter(Control target, string property, object value);
@@ -464,7 +462,7 @@ internal sealed class MainForm : Form
     /// </summary>
     private string GetOutputDir(string swfFile)
     {
-        string outFile;
+        string outputDir;
         string fileName = GetCorrectFileName(swfFile);
         if (fileName == null)
         {
@@ -473,18 +471,18 @@ internal sealed class MainForm : Form
         int counter = 0;
         do
         {
-            string outFilefix = fileName;
+            string folderName = fileName;
 
             if(counter!=0)
-                outFilefix+= counter;
+                folderName+= counter;
 
-            outFilefix += "Silverlight";
-            outFile = Path.Combine(Settings.Default.SilverlightOutputDirectory, outFilefix);
+            folderName += "Silverlight";
+            outputDir = Path.Combine(Settings.Default.SilverlightOutputDirectory, folderName);
 
             counter++;
         }
-        while (Directory.Exists(outFile));
-        return outFile;
+        while (Directory.Exists(outputDir));
+        return outputDir;
     }
 
     private void CloseButton_Click(object sender, EventArgs e)
@@ -504,7 +502,7 @@ internal sealed class MainForm : Form
         this._ToolTip = new ToolTip(this.components);
         this._ConversionProgressControlHost = new SilverXControls.ControlHost();
         this._ConversionResultPanel = new SilverXControls.Panel();
-        this._ConversionResultLink3 = new SilverXControls.LinkLabel();
+        this._ConversionResultFolderLink = new SilverXControls.LinkLabel();
         this._ConversionResultIcon = new SilverXControls.Panel();
         this._ConversionResultLabel = new SilverXControls.Label();
         this._ConversionResultSilverlightButton = new SilverXControls.Button();
@@ -562,7 +560,7 @@ internal sealed class MainForm : Form
         // _ConversionResultPanel
         //
         this._ConversionResultPanel.BackgroundImage = ImageResources.PanelBackground();
-        this._ConversionResultPanel.Controls.Add(this._ConversionResultLink3);
+        this._ConversionResultPanel.Controls.Add(this._ConversionResultFolderLink);
         this._ConversionResultPanel.Controls.Add(this._ConversionResultIcon);
         this._ConversionResultPanel.Controls.Add(this._ConversionResultLabel);
         this._ConversionResultPanel.Controls.Add(this._ConversionResultSilverlightButton);
@@ -572,17 +570,17 @@ internal sealed class MainForm : Form
         this._ConversionResultPanel.Size = new Size(521, 82);
         this._ConversionResultPanel.TabIndex = 4;
         //
-        // _ConversionResultLink3
+        // _ConversionResultFolderLink
         //
-        this._ConversionResultLink3.Cursor = Cursors.Hand;
-        this._ConversionResultLink3.ForeColor = Color.White;
-        this._ConversionResultLink3.LinkURL = null;
-        this._ConversionResultLink3.Location = new Point(291, 15);
-        this._ConversionResultLink3.Name = "_ConversionResultLink3";
-        this._ConversionResultLink3.Size = new Size(107, 15);
-        this._ConversionResultLink3.TabIndex = 4;
-        this._ConversionResultLink3.Text = "Open output folder";
-        this._ConversionResultLink3.Click += new EventHandler(this.ConversionResultLink3_Click);
+        this._ConversionResultFolderLink.Cursor = Cursors.Hand;
+        this._ConversionResultFolderLink.ForeColor = Color.White;
+        this._ConversionResultFolderLink.LinkURL = null;
+        this._ConversionResultFolderLink.Location = new Point(291, 15);
+        this._ConversionResultFolderLink.Name = "_ConversionResultFolderLink";
+        this._ConversionResultFolderLink.Size = new Size(107, 15);
+        this._ConversionResultFolderLink.TabIndex = 4;
+        this._ConversionResultFolderLink.Text = "Open output folder";
+        this._ConversionResultFolderLink.Click += new EventHandler(this.ConversionResultFolderLink_Click);
         //
         // _ConversionResultIcon
         //
