@@ -115,7 +115,7 @@ public class DesktopTests
                 Func<string, int> top = field => Member.Get<System.Windows.Forms.Control>(form, field).Top;
                 labelsBesideTheirBoxes = Math.Abs(top("m_lblNamespaceName") - top("m_txtNamespaceName")) < 10
                     && Math.Abs(top("m_lblUserControlClassName") - top("m_txtUserControlClassName")) < 10;
-                Member.Get<CheckBox>(form, "m_cbFetchNamesFormFileName").Checked = false;
+                Member.Get<CheckBox>(form, "m_cbFetchNamesFromFileName").Checked = false;
                 enabled = Member.Get<TextBox>(form, "m_txtProjectName").Enabled;
                 Member.Get<TextBox>(form, "m_txtDestination").Text = "relative";
                 Member.Get<TextBox>(form, "m_txtProjectName").Text = "1Project";

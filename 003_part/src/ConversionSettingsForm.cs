@@ -39,7 +39,7 @@ internal sealed class ConversionSettingsForm : Form
         LoadUISettings(Settings.Default);
         // The handler is attached after loading, so setting the stored checkbox value does not
         // raise it. LoadUISettings calls UpdateControls itself.
-        m_cbFetchNamesFormFileName.CheckedChanged += new EventHandler( m_cbFetchNamesFormFileName_CheckedChanged );
+        m_cbFetchNamesFromFileName.CheckedChanged += new EventHandler( m_cbFetchNamesFromFileName_CheckedChanged );
     }
 
     private void m_btnOK_Click( Object sender, EventArgs e ) {
@@ -53,7 +53,7 @@ internal sealed class ConversionSettingsForm : Form
         var outputType = (SilverXSdk.ConversionOutputType)m_cmbOutputType.SelectedIndex;
         Settings.Default.OutputType = outputType.ToString();
         Settings.Default.SilverlightOutputDirectory = m_txtDestination.Text;
-        Settings.Default.FetchNamesFromSwfFileName = m_cbFetchNamesFormFileName.Checked;
+        Settings.Default.FetchNamesFromSwfFileName = m_cbFetchNamesFromFileName.Checked;
         Settings.Default.ProjectName = m_txtProjectName.Text;
         Settings.Default.NamespaceName = m_txtNamespaceName.Text;
         Settings.Default.UserControlClassName = m_txtUserControlClassName.Text;
@@ -73,7 +73,7 @@ internal sealed class ConversionSettingsForm : Form
         UpdateControls();
     }
 
-    private void m_cbFetchNamesFormFileName_CheckedChanged( Object sender, EventArgs e ) {
+    private void m_cbFetchNamesFromFileName_CheckedChanged( Object sender, EventArgs e ) {
         UpdateControls();
     }
 
@@ -83,7 +83,7 @@ internal sealed class ConversionSettingsForm : Form
 
     private void LoadUISettings(Settings settings) {
         m_txtDestination.Text = settings.SilverlightOutputDirectory;
-        m_cbFetchNamesFormFileName.Checked = settings.FetchNamesFromSwfFileName;
+        m_cbFetchNamesFromFileName.Checked = settings.FetchNamesFromSwfFileName;
         m_txtProjectName.Text = settings.ProjectName;
         m_txtNamespaceName.Text = settings.NamespaceName;
         m_txtUserControlClassName.Text = settings.UserControlClassName;
@@ -157,8 +157,8 @@ internal sealed class ConversionSettingsForm : Form
     /// always stays enabled, so it is always validated.
     /// </summary>
     private void UpdateControls() {
-        m_txtProjectName.Enabled = !m_cbFetchNamesFormFileName.Checked;
-        m_txtNamespaceName.Enabled = !m_cbFetchNamesFormFileName.Checked;
+        m_txtProjectName.Enabled = !m_cbFetchNamesFromFileName.Checked;
+        m_txtNamespaceName.Enabled = !m_cbFetchNamesFromFileName.Checked;
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ internal sealed class ConversionSettingsForm : Form
         this.m_lblNamespaceName = new System.Windows.Forms.Label();
         this.m_cmbOutputType = new System.Windows.Forms.ComboBox();
         this.m_lblOutputType = new System.Windows.Forms.Label();
-        this.m_cbFetchNamesFormFileName = new System.Windows.Forms.CheckBox();
+        this.m_cbFetchNamesFromFileName = new System.Windows.Forms.CheckBox();
         this.m_txtProjectName = new System.Windows.Forms.TextBox();
         this.m_lblProjectName = new System.Windows.Forms.Label();
         this.m_grpOutputLocation.SuspendLayout();
@@ -284,7 +284,7 @@ internal sealed class ConversionSettingsForm : Form
         this.m_grpProperties.Controls.Add( this.m_lblNamespaceName );
         this.m_grpProperties.Controls.Add( this.m_cmbOutputType );
         this.m_grpProperties.Controls.Add( this.m_lblOutputType );
-        this.m_grpProperties.Controls.Add( this.m_cbFetchNamesFormFileName );
+        this.m_grpProperties.Controls.Add( this.m_cbFetchNamesFromFileName );
         this.m_grpProperties.Controls.Add( this.m_txtProjectName );
         this.m_grpProperties.Controls.Add( this.m_lblProjectName );
         this.m_grpProperties.Location = new System.Drawing.Point( 12, 109 );
@@ -352,17 +352,17 @@ internal sealed class ConversionSettingsForm : Form
         this.m_lblOutputType.TabIndex = 0;
         this.m_lblOutputType.Text = StringTable.GetString( 1872873296 );
         // 
-        // m_cbFetchNamesFormFileName
+        // m_cbFetchNamesFromFileName
         // 
-        this.m_cbFetchNamesFormFileName.AutoSize = true;
-        this.m_cbFetchNamesFormFileName.Checked = true;
-        this.m_cbFetchNamesFormFileName.CheckState = System.Windows.Forms.CheckState.Checked;
-        this.m_cbFetchNamesFormFileName.Location = new System.Drawing.Point( 150, 98 );
-        this.m_cbFetchNamesFormFileName.Name = "m_cbFetchNamesFormFileName";
-        this.m_cbFetchNamesFormFileName.Size = new System.Drawing.Size( 320, 17 );
-        this.m_cbFetchNamesFormFileName.TabIndex = 6;
-        this.m_cbFetchNamesFormFileName.Text = "Fetch all options from the input Flash\'s file name when it is converted";
-        this.m_cbFetchNamesFormFileName.UseVisualStyleBackColor = true;
+        this.m_cbFetchNamesFromFileName.AutoSize = true;
+        this.m_cbFetchNamesFromFileName.Checked = true;
+        this.m_cbFetchNamesFromFileName.CheckState = System.Windows.Forms.CheckState.Checked;
+        this.m_cbFetchNamesFromFileName.Location = new System.Drawing.Point( 150, 98 );
+        this.m_cbFetchNamesFromFileName.Name = "m_cbFetchNamesFromFileName";
+        this.m_cbFetchNamesFromFileName.Size = new System.Drawing.Size( 320, 17 );
+        this.m_cbFetchNamesFromFileName.TabIndex = 6;
+        this.m_cbFetchNamesFromFileName.Text = "Fetch all options from the input Flash\'s file name when it is converted";
+        this.m_cbFetchNamesFromFileName.UseVisualStyleBackColor = true;
         // 
         // m_txtProjectName
         // 
@@ -419,7 +419,7 @@ internal sealed class ConversionSettingsForm : Form
     private GroupBox m_grpProperties;
     private TextBox m_txtProjectName;
     private Label m_lblProjectName;
-    private CheckBox m_cbFetchNamesFormFileName;
+    private CheckBox m_cbFetchNamesFromFileName;
     private Label m_lblOutputType;
     private ComboBox m_cmbOutputType;
     private Label m_lblNamespaceName;
