@@ -91,7 +91,7 @@ internal sealed class AboutDialog : Form
 
     private void OnBuyLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
     {
-        Process.Start(StringTable.GetString(1872873917));
+        Process.Start(RegistrationHelper.WebsiteUrl);
     }
 
     protected override void Dispose(bool disposing)
@@ -254,11 +254,11 @@ internal sealed class AboutDialog : Form
         // 
         // controlHost1
         // 
-        ((System.Windows.Forms.Control)this.controlHostHeader).BackgroundImage = ImageResources.GetHeaderImage();
-        ((System.Windows.Forms.Control)this.controlHostHeader).Location = new System.Drawing.Point(0, 0);
-        ((System.Windows.Forms.Control)this.controlHostHeader).Name = "controlHost1";
-        ((System.Windows.Forms.Control)this.controlHostHeader).Size = new System.Drawing.Size(472, 65);
-        ((System.Windows.Forms.Control)this.controlHostHeader).TabIndex = 20;
+        this.controlHostHeader.BackgroundImage = ImageResources.GetHeaderImage();
+        this.controlHostHeader.Location = new System.Drawing.Point(0, 0);
+        this.controlHostHeader.Name = "controlHost1";
+        this.controlHostHeader.Size = new System.Drawing.Size(472, 65);
+        this.controlHostHeader.TabIndex = 20;
         // 
         // AboutDlg
         // 
@@ -268,7 +268,7 @@ internal sealed class AboutDialog : Form
         this.ClientSize = new System.Drawing.Size(471, 301);
         this.Controls.Add(this.labelVersion);
         this.Controls.Add(this.labelTrialDate);
-        this.Controls.Add(((System.Windows.Forms.Control)this.controlHostHeader));
+        this.Controls.Add(this.controlHostHeader);
         this.Controls.Add(this.buttonOk);
         this.Controls.Add(this.linkLabelDocs);
         this.Controls.Add(this.labelDocs);
