@@ -344,8 +344,8 @@ namespace ExpressionBlendAddin
                     // Set Resource build type for xap as sound become content!
                     if (swfToSilverlightConverter.Settings.OutputPlatform == Platform.Silverlight)
                     {
-                        var sfxImageFileToken = addedSoundFile as IMSBuildItem;
-                        sfxImageFileToken.Name = "Resource";
+                        var soundFileToken = addedSoundFile as IMSBuildItem;
+                        soundFileToken.Name = "Resource";
                     }
                 }
             }
