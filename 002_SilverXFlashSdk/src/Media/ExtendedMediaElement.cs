@@ -72,8 +72,7 @@ namespace SilverXFlashSdk.Media
         }
         public PlaybackState PlaybackState
         {
-            // The stored value is converted through Enum.ToObject rather than cast directly.
-            get { return (PlaybackState)Enum.ToObject(typeof(PlaybackState), GetValue(PlaybackStateProperty)); }
+            get { return (PlaybackState)GetValue(PlaybackStateProperty); }
             set { SetValue(PlaybackStateProperty, value); }
         }
 
